@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Hit_Body : MonoBehaviour {
+	public GameObject RootObject;
+}
