@@ -60,7 +60,7 @@ public enum PubServicesPushNotificationType {
 	None = 0,
 	Badge = 1,
 	Sound = 2,
-	Alert = 3
+	Alert = 4
 }
 
 // PubServicesStatusType
