@@ -10,8 +10,8 @@ public class ScreenFader : MonoBehaviour
 	public float showLogoDelay = 5f;
 	public string nextLevelName;
 
-	private Color32 colorWhite = new Color32(206, 237, 246, 0);
-	private Color32 colorBlack = new Color32(206, 237, 246, 240);
+	private Color32 colorHidden = new Color32(206, 237, 246, 0);
+	private Color32 colorShown = new Color32(206, 237, 246, 240);
 
 	private Image image;
 
@@ -20,7 +20,7 @@ public class ScreenFader : MonoBehaviour
 	private void Awake()
 	{
 		image = GetComponent<Image>();
-		image.color = colorWhite;
+		image.color = colorHidden;
 
 		Invoke("ShowLogo", showLogoDelay);
 	}
@@ -36,10 +36,10 @@ public class ScreenFader : MonoBehaviour
 		if (up) {
 			// The lerp factor grows with Time.time, so the colour reaches its target once it hits
 			// 1: at 1.5, about 0.67 s after startup.
-			image.color = Color32.Lerp(image.color, colorBlack, fadeSpeedUp * Time.time);
+			image.color = Color32.Lerp(image.color, colorShown, fadeSpeedUp * Time.time);
 		} 
 		else {
-			image.color = Color32.Lerp(image.color, colorWhite, fadeSpeedDown * Time.time);
+			image.color = Color32.Lerp(image.color, colorHidden, fadeSpeedDown * Time.time);
 			// Loads only once the fade-out nears zero alpha and a non-empty name is set.
 			if (image.color.a <= 0.01f)
 			{
